@@ -26,7 +26,7 @@ public class LogManagerTests
     }
 
     [Fact]
-    public void DebugAndErrorLinesAppendToTheDaysFileOnlyWhenDebugIsEnabled()
+    public void DebugLinesNeedDebugEnabledAndErrorLinesAreAlwaysAppendedToTheDaysFile()
     {
         LogManager.servername = "Test" + Guid.NewGuid().ToString("N");
         string path = Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), "..", "Logs",
@@ -37,14 +37,15 @@ public class LogManagerTests
         LogManager.ErrorFormat("host {0} is full", 7);
         LogManager.IsDebugEnabled = false;
         LogManager.DebugFormat("not written");
-        LogManager.ErrorFormat("not written");
+        LogManager.ErrorFormat("written with debug off");
 
         string[] lines = File.ReadAllLines(path);
-        Assert.Equal(4, lines.Length);
+        Assert.Equal(6, lines.Length);
         Assert.Matches(Stamp + @"\[DEBUG\]host 7 registered$", lines[0]);
         Assert.Equal("", lines[1]);
         Assert.Matches(Stamp + @"\[ERROR\]host 7 is full$", lines[2]);
         Assert.Equal("", lines[3]);
+        Assert.Matches(Stamp + @"\[ERROR\]written with debug off$", lines[4]);
     }
 
     [Fact]

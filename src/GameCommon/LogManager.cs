@@ -24,7 +24,7 @@ namespace TGMasterServer.Common.Log
         private static bool IsErrorEnabled {
             get;
             set;
-        }
+        } = true;
         
         private static bool IsFatalEnabled {
             get;
@@ -117,7 +117,7 @@ namespace TGMasterServer.Common.Log
 
         public static void ErrorFormat(string format, params object[] args)
         {
-            if (IsDebugEnabled)
+            if (IsErrorEnabled)
             {
                 LorWriter(string.Format("[ERROR]" + format + "\n", args));
             }
